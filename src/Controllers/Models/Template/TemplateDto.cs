@@ -1,0 +1,10 @@
+namespace TalnoFen.Controllers.Models.Template
+{
+  /// <summary>
+  /// Template Model
+  /// </summary>
+  public class TemplateDto : TemplateInfoDto
+  {
+
+  }
+}

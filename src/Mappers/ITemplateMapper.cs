@@ -1,0 +1,43 @@
+using TalnoFen.Controllers.Models.Template;
+using TalnoFen.Repositories.Models.Template;
+
+namespace TalnoFen.Mappers
+{
+    public interface ITemplateMapper
+    {
+        /// <summary>
+        /// Search request, which IDocumentRepository.GetDocuments uses to filter documents.
+        /// </summary>
+        SearchTemplateModel Map(SearchTemplateDto dto);
+
+        /// <summary>
+        /// The parameter is named dto but takes a model.
+        /// </summary>
+        GetTemplateDto Map(TemplateDataModel dto);
+
+        TemplateMainFieldDto Map(TemplateMainFieldModel model);
+
+        TemplatePropertyFieldDto Map(TemplatePropertyFieldModel model);
+
+        TemplateInfoDto Map(TemplateInfoModel model);
+
+        TemplateDto Map(TemplateModel model);
+
+        TemplateModel Map(NewTemplateDto dto);
+
+        TemplateModel Map(EditTemplateDto dto);
+
+        TemplateFieldValueModel Map(TemplateFieldValueDto dto);
+
+        TemplateFieldValueDto Map(TemplateFieldValueModel model);
+
+        /// <summary>
+        /// Main field values only go from DTO to model, to narrow property lookups.
+        /// </summary>
+        TemplateMainInfoModel Map(TemplateMainInfoDto dto);
+
+        TemplateDisplayColumnDto Map(TemplateDisplayColumnModel model);
+
+        TemplateDisplayColumnModel Map(TemplateDisplayColumnDto dto);
+    }
+}
