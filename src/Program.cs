@@ -7,8 +7,7 @@ using TalnoFen.Repositories;
 using TalnoFen.Mappers;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Builder;
-using Swashbuckle.AspNetCore.Swagger;
-using Microsoft.AspNetCore.Mvc.Cors.Internal;
+using Microsoft.OpenApi;
 
 namespace TalnoFen
 {
@@ -71,19 +70,17 @@ namespace TalnoFen
             services.AddSingleton<IQuickButtonMapper, QuickButtonMapper>();
             services.AddSingleton<IMenuMapper, MenuMapper>();
 
-            services.AddMvc().SetCompatibilityVersion(CompatibilityVersion.Version_2_2);
+            services.AddMvc().SetCompatibilityVersion(CompatibilityVersion.Version_2_2).AddNewtonsoftJson();
 
             services.Configure<MvcOptions>(options =>
             {
-                // Adds the named CORS policy as a global MVC filter, so every controller action is
-                // checked against it without per-controller attributes.
-                options.Filters.Add(new CorsAuthorizationFilterFactory(CorsPolicy));
+                // app.UseMvc() needs the pre-endpoint routing of MVC.
+                options.EnableEndpointRouting = false;
             });
 
             //Initialize cors policy
             services.AddCors(options => {
-                // This name must match the constant given to the filter above, or the filter has
-                // no policy to apply.
+                // The named policy is registered for controllers that ask for it by this name.
                 options.AddPolicy(CorsPolicy,
                     builder => {
                         // Exposing Accept-Ranges lets browser scripts on other origins read that
@@ -98,17 +95,17 @@ namespace TalnoFen
             //Initialize Swagger to be a help API
             services.AddSwaggerGen(c =>
             {
-                c.SwaggerDoc("v1", new Info
+                c.SwaggerDoc("v1", new OpenApiInfo
                 {
                     Version = "v1",
                     Title = "TALNOFEN",
-                    Description = "TALNOFEN",
-                    TermsOfService = "None"
+                    Description = "TALNOFEN"
                 });
                 // Reads the Swashbuckle annotation attributes on controllers into the generated
                 // documentation.
                 c.EnableAnnotations();
             });
+            services.AddSwaggerGenNewtonsoftSupport();
 
         }
 

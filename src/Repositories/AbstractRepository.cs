@@ -10,6 +10,14 @@ namespace TalnoFen.Repositories
     /// </summary>
     public abstract class AbstractRepository
     {
+        /// <summary>
+        /// Pages a source whose items are returned as they are.
+        /// </summary>
+        protected static PageModel<T> GetRecords<T>(IQueryable<T> source, int pageNumber, int pageSize)
+        {
+            return GetRecords<T, T>(source, pageNumber, pageSize);
+        }
+
         protected static PageModel<TV> GetRecords<T, TV>(IQueryable<T> source, int pageNumber, int pageSize)
         {
             return GetRecords<T, TV>(source, pageNumber, pageSize, MapAsSame<T, TV>);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TalnoFen.Configuration;
-using TalnoFen.Repositories.Common.Interfaces;
 
 using Models = TalnoFen.Repositories.Models;
 using ModelsCommon = TalnoFen.Repositories.Models.Common;
@@ -160,9 +158,8 @@ namespace TalnoFen.Repositories
         /// <returns>Document</returns>
         private ModelsDocument.DocumentDefaultPropertiesModel GetDocumentDefaultPropertiesModelMock(int id)
         {
-            // Valid ids are 0 to NumberOfElements - 1. Any other id is not a key, and the
-            // dictionary indexer throws KeyNotFoundException.
-            return _mockedDefaultProperties[id];
+            // Valid ids are 0 to NumberOfElements - 1. Any other id gives null.
+            return _mockedDefaultProperties.ContainsKey(id) ? _mockedDefaultProperties[id] : null;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace TalnoFen.Repositories
         }
 
         /// <summary>
-        /// Throws KeyNotFoundException for an unknown id rather than returning null.
+        /// Returns null for an unknown id.
         /// </summary>
         public QuickButtonModel GetById(long id)
         {
@@ -38,11 +38,11 @@ namespace TalnoFen.Repositories
 
         /// <summary>
         /// Returns the stored button for model.Id and ignores the submitted values; an unknown Id
-        /// throws.
+        /// gives null.
         /// </summary>
         public QuickButtonModel Edit(QuickButtonModel model)
         {
-            return _mockedButtons[model.Id];
+            return GetByIdMock(model.Id);
         }
 
         #region Mock Data
@@ -67,7 +67,7 @@ namespace TalnoFen.Repositories
 
         private QuickButtonModel GetByIdMock(long id)
         {
-            return _mockedButtons[id];
+            return _mockedButtons.ContainsKey(id) ? _mockedButtons[id] : null;
         }
 
         private IEnumerable<QuickButtonInfoModel> GetAllQuickButtonsMock(PageableModel pageable)

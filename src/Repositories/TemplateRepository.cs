@@ -471,9 +471,9 @@ namespace TalnoFen.Repositories
                 return true;
             }).Select(entry => entry.Value).Select(field => CreatePropertyModel(field.Id.ToString(), field.Name, !isNew)).ToList();
 
-            // Only the field value is lowercased, so the search text must already be lowercase to
-            // match. For example, "inv" matches "Invoice Number" but "Inv" matches nothing.
-            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? fieldOptions.ToList().FindAll(x => x.Value.ToLower().Contains(search)) : fieldOptions;
+            // Both the field value and the search text are lowercased, so "Inv" and "inv" both
+            // match "Invoice Number".
+            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? fieldOptions.ToList().FindAll(x => x.Value.ToLower().Contains(search.ToLower())) : fieldOptions;
 
             // Only the exact strings "desc" and "asc" sort, by display value. Anything else,
             // including null, keeps the dictionary's insertion order (keys 1 to 8).
@@ -501,8 +501,8 @@ namespace TalnoFen.Repositories
                 return true;
             }).Select(entry => entry.Value).Select(field => CreatePropertyModel(field.Id.ToString(), field.Name, !isNew)).ToList();
 
-            // Same lowercase rule as the new-mode search: the search text is not lowercased.
-            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? fieldOptions.ToList().FindAll(x => x.Value.ToLower().Contains(search)) : fieldOptions;
+            // Same case-insensitive search as the new mode.
+            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? fieldOptions.ToList().FindAll(x => x.Value.ToLower().Contains(search.ToLower())) : fieldOptions;
 
             switch (order)
             {
@@ -518,7 +518,7 @@ namespace TalnoFen.Repositories
         private IEnumerable<ItemOptionModel> GetDisplayPropertiesFromMock(string search, string order, int? id = null)
         {
             // Search here follows the same lowercase rule and filters _properties before sorting.
-            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? this._properties.ToList().FindAll(x => x.Value.ToLower().Contains(search))
+            var allFields = !RepositoryUtils.IsNullOrEmpty(search) ? this._properties.ToList().FindAll(x => x.Value.ToLower().Contains(search.ToLower()))
                 : this._properties.ToList();
 
             IEnumerable<ItemOptionModel> fieldsSearched;

@@ -50,13 +50,13 @@ namespace TalnoFen.Services
         }
 
         /// <summary>
-        /// Maps the incoming menu to a repository model, passes it to the repository's Create call,
+        /// Maps the incoming menu to a repository model, passes it to the repository's Edit call,
         /// and returns the stored result mapped back to a menu transfer object.
         /// </summary>
         public MenuDto Edit(MenuDto dto)
         {
             var menuModel = _mapper.Map(dto);
-            var edited = _repository.Create(menuModel);
+            var edited = _repository.Edit(menuModel);
 
             return _mapper.Map(edited);
         }

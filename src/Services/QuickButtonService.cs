@@ -53,7 +53,7 @@ namespace TalnoFen.Services
         }
 
         /// <summary>
-        /// Unlike menus, quick buttons are edited through the repository's Edit call, and the
+        /// Like menus, quick buttons are edited through the repository's Edit call, and the
         /// returned object is mapped from the edited result.
         /// </summary>
         public QuickButtonDto Edit(QuickButtonDto dto)

@@ -7,10 +7,11 @@ using TalnoFen.Repositories.Models.Common;
 using TalnoFen.Repositories.Models.Template;
 using TalnoFen.Services;
 using Moq;
+using Xunit;
 
 namespace TalnoFen.Tests
 {
-    public class DocumentServiceTests
+    public class DocumentServiceTests : MockedPageableRepository
     {
         private readonly IPaggingMapper _paggingMapper = new PaggingMapper();
         private readonly IDocumentMapper _documentMapper = new DocumentMapper();
@@ -25,15 +26,15 @@ namespace TalnoFen.Tests
             // throwing.
             var mockRepo = new Mock<IDocumentRepository>(MockBehavior.Loose);
 
-            // Matches any paging and search argument, so every test gets the same stored result
-            // whatever it passes in.
+            // Matches any paging and search argument, and pages the documents by the call's own
+            // Start and Limit.
             mockRepo.Setup(foo => foo.GetDocuments<dynamic>(It.IsAny<PageableModel>(), It.IsAny<SearchTemplateModel>()))
-                .Returns(GetValues());
+                .Returns((PageableModel pageable, SearchTemplateModel template) => GetValues(pageable));
 
             return mockRepo.Object;
         }
 
-        private static PageModel<dynamic> GetValues()
+        private static PageModel<dynamic> GetValues(PageableModel pageable)
         {
             var documents = new List<dynamic>(NumberOfElements); 
 
@@ -51,9 +52,10 @@ namespace TalnoFen.Tests
                 documents.Add(document);
             }
 
-            return new PageModel<dynamic>();
+            return GetRecordsMock<dynamic, dynamic>(documents.AsQueryable(), pageable.Start, pageable.Limit);
         }
 
+        [Fact]
         public void GetAllDocuments_OnEmptyPaggingAndEmptySearchTemplate_ShouldGetDefaultResponse()
         {
             var pagingDto = new PagingDto();
@@ -69,6 +71,7 @@ namespace TalnoFen.Tests
             Xunit.Assert.Equal(0, documents.data.First().id); //The first element must have Id = 0
         }
 
+        [Fact]
         public void GetAllDocuments_OnPagging3AndEmptySearchTemplate_ShouldGetFromPage3Response()
         {
             // Page 3 at 10 per page skips 2 × 10 = 20 records, so the first id expected is 20.
