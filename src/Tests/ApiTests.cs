@@ -5,7 +5,9 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -18,10 +20,12 @@ namespace TalnoFen.Tests
     public class ApiTests : IClassFixture<WebApplicationFactory<Program>>
     {
         private readonly HttpClient _client;
+        private readonly string _webRoot;
 
         public ApiTests(WebApplicationFactory<Program> factory)
         {
             _client = factory.CreateClient();
+            _webRoot = factory.Services.GetRequiredService<IWebHostEnvironment>().WebRootPath;
         }
 
         private static string Query(object value) => Uri.EscapeDataString(JsonConvert.SerializeObject(value));
@@ -105,17 +109,7 @@ namespace TalnoFen.Tests
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal(contentType, response.Content.Headers.ContentType.MediaType);
-            Assert.Equal(File.ReadAllBytes(Path.Combine(FindWebRoot(), "files", "file." + type)), await response.Content.ReadAsByteArrayAsync());
-        }
-
-        private static string FindWebRoot()
-        {
-            var directory = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(directory.FullName, "TalnoFen.csproj")))
-            {
-                directory = directory.Parent;
-            }
-            return Path.Combine(directory.FullName, "wwwroot");
+            Assert.Equal(File.ReadAllBytes(Path.Combine(_webRoot, "files", "file." + type)), await response.Content.ReadAsByteArrayAsync());
         }
 
         [Fact]
