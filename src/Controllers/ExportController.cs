@@ -91,7 +91,7 @@ namespace TalnoFen.Controllers
         {
             // A missing file gives a file info whose CreateReadStream throws, so the action fails
             // instead of returning 404.
-            var provider = new PhysicalFileProvider(_hostingEnvironment.WebRootPath);
+            using var provider = new PhysicalFileProvider(_hostingEnvironment.WebRootPath);
             var fileInfo = provider.GetFileInfo(path);
             var stream = fileInfo.CreateReadStream();
 

@@ -103,8 +103,8 @@ namespace TalnoFen.Controllers
         )]
         public IActionResult EditQuickButton(int id, [FromBody] QuickButtonDto dto)
         {
-            // Only the body is passed to the service; the route id is bound but takes no part in
-            // the edit.
+            // The route id names the quick button to edit, whatever id the body carries.
+            dto.id = id;
             QuickButtonDto qb = _service.Edit(dto);
 
             // A null from Edit is reported as 404.

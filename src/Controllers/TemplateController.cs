@@ -411,7 +411,8 @@ namespace TalnoFen.Controllers
     )]
     public IActionResult EditTemplate(int id, [FromBody] EditTemplateDto template)
     {
-      // Only the body goes to the service; the route id is bound but not used.
+      // The route id names the template to edit, whatever id the body carries.
+      template.id = id;
       TemplateDto temp = _service.Edit(template);
 
       // A null from Edit is reported as 404.

@@ -220,8 +220,9 @@ namespace TalnoFen.Repositories
                         }
                     }
 
-                    //We must send 'id', it will be used for Default Properties call
-                    dictionaryTrimmedObject.Add("id", dictionaryRow["id"]);
+                    //We must send 'id', it will be used for Default Properties call. The indexer
+                    //keeps one 'id' when the display columns list it too.
+                    dictionaryTrimmedObject["id"] = dictionaryRow["id"];
 
                     dynamicList.Add(trimmedObject);
                 }

@@ -327,7 +327,7 @@ namespace TalnoFen.Repositories
             docTypeValues.Add(docTypeValues2);
 
             var shortModel3 = _properties[7];
-            var documentType = CreateTemplatePropertyFieldModel(8, shortModel3.Value, "pickup", true, 1, operationTextValues, docTypeValues, 7);
+            var documentType = CreateTemplatePropertyFieldModel(8, shortModel3.Value, "pickup", true, 1, operationTextValues, docTypeValues, 8);
 
             templateField.Add(1, barcode);
             templateField.Add(2, company);

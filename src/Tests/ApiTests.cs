@@ -81,6 +81,10 @@ namespace TalnoFen.Tests
             Assert.Equal(4, (int)page["totalPages"]);
             Assert.Equal(new[] { 19, 18, 17 }, page["data"].Select(row => (int)row["id"]));
             Assert.Equal(new[] { "Company", "id" }, ((JObject)page["data"][0]).Properties().Select(p => p.Name));
+
+            var idColumn = new { main = new object[0], properties = new object[0], displayColumns = new[] { new { key = "id" } } };
+            var idPage = await Get($"api/documents?_limit=2&properties={Query(idColumn)}");
+            Assert.Equal(new[] { "id" }, ((JObject)idPage["data"][0]).Properties().Select(p => p.Name));
         }
 
         [Fact]
@@ -167,11 +171,11 @@ namespace TalnoFen.Tests
         public async Task QuickButtons_AreCreatedAndEdited()
         {
             var created = await Json(await Send(HttpMethod.Put, "api/quickbuttons", new { id = 5, name = "Receipts", template = 1, icon = "Add" }));
-            var edited = await Json(await Send(HttpMethod.Post, "api/quickbuttons/2", new { id = 2, name = "Changed", template = 1, icon = "Add" }));
+            var edited = await Json(await Send(HttpMethod.Post, "api/quickbuttons/2", new { name = "Changed", template = 1, icon = "Add" }));
 
             Assert.Equal("Receipts", (string)created["name"]);
             Assert.Equal("Documents", (string)edited["name"]);
-            await AssertNotFound(Send(HttpMethod.Post, "api/quickbuttons/99", new { id = 99, name = "None" }));
+            await AssertNotFound(Send(HttpMethod.Post, "api/quickbuttons/99", new { id = 1, name = "None" }));
         }
 
         [Fact]
