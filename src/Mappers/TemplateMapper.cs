@@ -280,9 +280,9 @@ namespace TalnoFen.Mappers
         /// Operations and PropertyType go through other overloads picked by their types; a null
         /// operations or values list throws.
         /// </summary>
-        private TemplatePropertyRowModel2 Map(TemplatePropertyRowDto dto)
+        private TemplatePropertyRowOptionsModel Map(TemplatePropertyRowDto dto)
         {
-            return new TemplatePropertyRowModel2
+            return new TemplatePropertyRowOptionsModel
             {
                 Id = dto.id,
                 Name = dto.name,

@@ -11,7 +11,7 @@ namespace TalnoFen.Repositories.Models.Template
         /// </summary>
         public  IList<TemplateDisplayColumnModel> DisplayColumns;
         public  IList<TemplateMainFieldBaseModel> Main;
-        public IList<TemplatePropertyRowModel2> Properties { get; set; }
+        public IList<TemplatePropertyRowOptionsModel> Properties { get; set; }
         public string MenuId { get; set; }
     }
 
@@ -25,7 +25,7 @@ namespace TalnoFen.Repositories.Models.Template
     /// Carries each operation as a selectable value list, unlike TemplatePropertyRowModel, which
     /// holds one int operation.
     /// </summary>
-    public class TemplatePropertyRowModel2
+    public class TemplatePropertyRowOptionsModel
     {
         public List<TemplateFieldValueModel> Operations { get; set; }
         public TemplateFieldValueModel PropertyType { get; set; }
