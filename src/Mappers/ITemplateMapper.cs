@@ -10,10 +10,7 @@ namespace TalnoFen.Mappers
         /// </summary>
         SearchTemplateModel Map(SearchTemplateDto dto);
 
-        /// <summary>
-        /// The parameter is named dto but takes a model.
-        /// </summary>
-        GetTemplateDto Map(TemplateDataModel dto);
+        GetTemplateDto Map(TemplateDataModel model);
 
         TemplateMainFieldDto Map(TemplateMainFieldModel model);
 

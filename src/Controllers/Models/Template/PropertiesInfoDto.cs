@@ -1,8 +1,7 @@
 namespace TalnoFen.Controllers.Models.Template
 {
     /// <summary>
-    /// The file name says Template, but the class is PropertiesInfoDto; lookups by file name will
-    /// not find it.
+    /// The properties picked in the form, sent as JSON in the query.
     /// </summary>
     public class PropertiesInfoDto
     {
