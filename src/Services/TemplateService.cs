@@ -15,13 +15,13 @@ namespace TalnoFen.Services
     /// </summary>
     public class TemplateService : ITemplateService
     {
-        private readonly TalnoFen.Mappers.ITemplateMapper _mapper;
+        private readonly ITemplateMapper _mapper;
         private readonly IMenuService _menuService;
-        private readonly TalnoFen.Mappers.IPaggingMapper _paggingMapper;
-        private readonly TalnoFen.Repositories.ITemplateRepository _repository;
-        private readonly TalnoFen.Mappers.ICommonMapper _commonMapper;
+        private readonly IPaggingMapper _paggingMapper;
+        private readonly ITemplateRepository _repository;
+        private readonly ICommonMapper _commonMapper;
 
-        public TemplateService(TalnoFen.Repositories.ITemplateRepository repository, TalnoFen.Mappers.ITemplateMapper mapper, TalnoFen.Mappers.IPaggingMapper paggingMapper, IMenuService menuService, TalnoFen.Mappers.ICommonMapper commonMapper)
+        public TemplateService(ITemplateRepository repository, ITemplateMapper mapper, IPaggingMapper paggingMapper, IMenuService menuService, ICommonMapper commonMapper)
         {
             _repository = repository;
             _mapper = mapper;
@@ -30,15 +30,13 @@ namespace TalnoFen.Services
             _commonMapper = commonMapper;
         }
 
-        public TalnoFen.Controllers.Models.Template.TemplateDto Create(
-            TalnoFen.Controllers.Models.Template.NewTemplateDto dto)
+        public TemplateDto Create(NewTemplateDto dto)
         {
             var model = _mapper.Map(dto);
             return _mapper.Map(_repository.Create(model));
         }
 
-        public TalnoFen.Controllers.Models.Template.TemplateDto Edit(
-            TalnoFen.Controllers.Models.Template.EditTemplateDto dto)
+        public TemplateDto Edit(EditTemplateDto dto)
         {
             var model = _mapper.Map(dto);
             return _mapper.Map(_repository.Edit(model));
@@ -48,23 +46,23 @@ namespace TalnoFen.Services
         /// A template's menu is found in two steps: the repository gives the menu id stored for the
         /// template, then the menu service builds the menu from that id.
         /// </summary>
-        public TalnoFen.Controllers.Models.Menu.MenuDto GetMenu(int id)
+        public MenuDto GetMenu(int id)
         {
             var menuId = _repository.GetMenuId(id);
             return _menuService.GetMenu(menuId);
         }
 
-        public TalnoFen.Controllers.Models.Template.GetAllTemplatesDto GetAllTemplates()
+        public GetAllTemplatesDto GetAllTemplates()
         {
             var templates = _repository.GetAllTemplates();
 
-            return new TalnoFen.Controllers.Models.Template.GetAllTemplatesDto
+            return new GetAllTemplatesDto
             {
                 data = templates.Select(model => _mapper.Map(model)).ToList()
             };
         }
 
-        public TalnoFen.Controllers.Models.Template.GetTemplateDto GetTemplateFormData(int id)
+        public GetTemplateDto GetTemplateFormData(int id)
         {
             var model = _repository.GetTemplateFormData(id);
 
@@ -90,10 +88,10 @@ namespace TalnoFen.Services
             return _mapper.Map(model);
         }
 
-        public TalnoFen.Controllers.Models.Common.PagedDto<TalnoFen.Controllers.Models.Common.ItemOptionDto> GetPropertiesForNewTemplate(
-            TalnoFen.Controllers.Models.Template.TemplateMainInfoDto main,
-            TalnoFen.Controllers.Models.Template.PropertiesInfoDto properties,
-            TalnoFen.Controllers.Models.Common.PagingDto pagging)
+        public PagedDto<ItemOptionDto> GetPropertiesForNewTemplate(
+            TemplateMainInfoDto main,
+            PropertiesInfoDto properties,
+            PagingDto pagging)
         {
             // The paging request is turned into a repository paging model before the query; the
             // same mapper later wraps the mapped page data together with the repository's paging
@@ -113,10 +111,10 @@ namespace TalnoFen.Services
         /// Works like GetPropertiesForNewTemplate but also passes the id of the template being
         /// edited.
         /// </summary>
-        public TalnoFen.Controllers.Models.Common.PagedDto<TalnoFen.Controllers.Models.Common.ItemOptionDto> GetPropertiesForEditTemplate(
-            TalnoFen.Controllers.Models.Template.TemplateMainInfoDto main,
-            TalnoFen.Controllers.Models.Template.PropertiesInfoDto properties, int id,
-            TalnoFen.Controllers.Models.Common.PagingDto pagging)
+        public PagedDto<ItemOptionDto> GetPropertiesForEditTemplate(
+            TemplateMainInfoDto main,
+            PropertiesInfoDto properties, int id,
+            PagingDto pagging)
         {
             var pageable = _paggingMapper.Map(pagging);
             var mainInfo = _mapper.Map(main);
@@ -129,8 +127,7 @@ namespace TalnoFen.Services
             return _paggingMapper.Map(response, data);
         }
 
-        public TalnoFen.Controllers.Models.Common.PagedDto<TalnoFen.Controllers.Models.Template.TemplateDisplayColumnDto> GetDisplayProperties(
-            TalnoFen.Controllers.Models.Common.PagingDto pagging)
+        public PagedDto<TemplateDisplayColumnDto> GetDisplayProperties(PagingDto pagging)
         {
             var pageable = _paggingMapper.Map(pagging);
             var response = _repository.GetDisplayProperties(pageable);
@@ -140,8 +137,7 @@ namespace TalnoFen.Services
             return _paggingMapper.Map(response, data);
         }
 
-        public TalnoFen.Controllers.Models.Common.PagedDto<TalnoFen.Controllers.Models.Template.TemplateDisplayColumnDto> GetDisplayForEditProperties(
-            int id, TalnoFen.Controllers.Models.Common.PagingDto pagging)
+        public PagedDto<TemplateDisplayColumnDto> GetDisplayForEditProperties(int id, PagingDto pagging)
         {
             var pageable = _paggingMapper.Map(pagging);
             var response = _repository.GetDisplayForEditProperties(id, pageable);
@@ -151,9 +147,9 @@ namespace TalnoFen.Services
             return _paggingMapper.Map(response, data);
         }
 
-        public TalnoFen.Controllers.Models.Template.GetPropertiesDetailsDto GetPropertiesDetailsForNewTemplate(
-            TalnoFen.Controllers.Models.Template.TemplateMainInfoDto main,
-            TalnoFen.Controllers.Models.Template.PropertiesInfoDto propertiesInfo)
+        public GetPropertiesDetailsDto GetPropertiesDetailsForNewTemplate(
+            TemplateMainInfoDto main,
+            PropertiesInfoDto propertiesInfo)
         {
             var mainInfoModel = _mapper.Map(main);
 
@@ -161,15 +157,15 @@ namespace TalnoFen.Services
 
             var response = _repository.GetPropertiesDetailsForNewTemplate(mainInfoModel, propertiesInfoModel);
 
-            return new TalnoFen.Controllers.Models.Template.GetPropertiesDetailsDto
+            return new GetPropertiesDetailsDto
             {
                 data = response.Select(property => _mapper.Map(property)).ToList()
             };
         }
 
-        public TalnoFen.Controllers.Models.Template.GetPropertiesDetailsDto GetPropertiesDetailsForEditTemplate(
-            TalnoFen.Controllers.Models.Template.TemplateMainInfoDto main,
-            TalnoFen.Controllers.Models.Template.PropertiesInfoDto propertiesInfo, int id)
+        public GetPropertiesDetailsDto GetPropertiesDetailsForEditTemplate(
+            TemplateMainInfoDto main,
+            PropertiesInfoDto propertiesInfo, int id)
         {
             var mainInfoModel = _mapper.Map(main);
 
@@ -177,30 +173,29 @@ namespace TalnoFen.Services
 
             var response = _repository.GetPropertiesDetailsForEditTemplate(mainInfoModel, propertiesInfoModel, id);
 
-            return new TalnoFen.Controllers.Models.Template.GetPropertiesDetailsDto
+            return new GetPropertiesDetailsDto
             {
                 data = response.Select(property => _mapper.Map(property)).ToList()
             };
         }
 
-        public TalnoFen.Controllers.Models.Template.GetMainFieldsForNewTemplateDto GetMainFieldsForNewTemplate()
+        public GetMainFieldsForNewTemplateDto GetMainFieldsForNewTemplate()
         {
             var fields = _repository.GetMainFieldsForNewTemplate();
 
-            return new TalnoFen.Controllers.Models.Template.GetMainFieldsForNewTemplateDto
+            return new GetMainFieldsForNewTemplateDto
             {
                 data = fields.Select(model => _mapper.Map(model)).ToList()
             };
         }
 
-        public TalnoFen.Controllers.Models.Template.GetMainFieldsForEditTemplateDto GetMainFieldsForEditTemplate(
-            int id)
+        public GetMainFieldsForEditTemplateDto GetMainFieldsForEditTemplate(int id)
         {
             var fields = _repository.GetMainFieldsForEditTemplate(id);
 
             // The name is always the fixed text "Invoices Search", whatever template id is asked
             // for; only id and data depend on the request.
-            return new TalnoFen.Controllers.Models.Template.GetMainFieldsForEditTemplateDto
+            return new GetMainFieldsForEditTemplateDto
             {
                 id = id,
                 name = "Invoices Search",
@@ -208,8 +203,7 @@ namespace TalnoFen.Services
             };
         }
 
-        public TalnoFen.Controllers.Models.Template.GetPropertiesFieldsForEditTemplateDto GetPropertiesFieldsForEditTemplate(
-            int id)
+        public GetPropertiesFieldsForEditTemplateDto GetPropertiesFieldsForEditTemplate(int id)
         {
             var fields = _repository.GetPropertiesFieldsForEditTemplate(id);
 
@@ -227,7 +221,7 @@ namespace TalnoFen.Services
                   orderby m.DisplayOrder
                   select m;
 
-            return new TalnoFen.Controllers.Models.Template.GetPropertiesFieldsForEditTemplateDto
+            return new GetPropertiesFieldsForEditTemplateDto
             {
                 id = id,
                 data = properties.Select(model => _mapper.Map(model)).ToList()
@@ -237,8 +231,7 @@ namespace TalnoFen.Services
         /// <summary>
         /// Returns the values of the child field allowed by the given parent field selection ids.
         /// </summary>
-        public TalnoFen.Controllers.Models.Template.GetMainFieldDependentValuesDto GetMainFieldDependentValues(
-            int parentId, int childId, int[] ids)
+        public GetMainFieldDependentValuesDto GetMainFieldDependentValues(int parentId, int childId, int[] ids)
         {
             var result = _repository.GetMainFieldDependentValues(parentId, childId, ids);
 
