@@ -94,7 +94,7 @@ namespace TalnoFen.Repositories
                 return _mockedDefaultProperties;
             }
 
-            IDictionary<int, ModelsDocument.DocumentDefaultPropertiesModel> dictinoary = new Dictionary<int, ModelsDocument.DocumentDefaultPropertiesModel>();
+            IDictionary<int, ModelsDocument.DocumentDefaultPropertiesModel> dictionary = new Dictionary<int, ModelsDocument.DocumentDefaultPropertiesModel>();
 
             for (int i = 0; i < NumberOfElements; i++)
             {
@@ -135,10 +135,10 @@ namespace TalnoFen.Repositories
 
                 model.Properties = properties;
 
-                dictinoary.Add(i, model);
+                dictionary.Add(i, model);
             }
 
-            return dictinoary;
+            return dictionary;
         }
         #endregion
 
@@ -179,10 +179,10 @@ namespace TalnoFen.Repositories
                 string searchToken = pageable.Search.ToLower();
 
                 list = _mockedDocuments.ToList().FindAll((dynamic x) =>
-                    (Convert.ToString(x.Barcode).ToString().Contains(searchToken)) ||
-                    Convert.ToString(x.Company).ToString().ToLower().Contains(searchToken) ||
-                    Convert.ToString(x.Invoice_Number).ToString().ToLower().Contains(searchToken) ||
-                    Convert.ToString(x.Vendor).ToString().ToLower().Contains(searchToken)
+                    (Convert.ToString(x.Barcode).Contains(searchToken)) ||
+                    Convert.ToString(x.Company).ToLower().Contains(searchToken) ||
+                    Convert.ToString(x.Invoice_Number).ToLower().Contains(searchToken) ||
+                    Convert.ToString(x.Vendor).ToLower().Contains(searchToken)
                 );
             }
 
@@ -213,7 +213,7 @@ namespace TalnoFen.Repositories
                     {
                         // A display column that the row lacks is skipped, so a trimmed row may
                         // hold fewer fields than requested.
-                        if (((IDictionary<string, Object>) row).ContainsKey(templateDisplayColumn.Id))
+                        if (dictionaryRow.ContainsKey(templateDisplayColumn.Id))
                         {
                             //Set the property if it exists
                             dictionaryTrimmedObject.Add(templateDisplayColumn.Id, dictionaryRow[templateDisplayColumn.Id]);
