@@ -267,11 +267,10 @@ namespace TalnoFen.Repositories
                 CreateOperationModel(OperationsType.LessThan)
             };
 
-            var shortModel = _properties[0];
             var barcode = new TemplatePropertyFieldModel
             {
                 Id = 1,
-                Name = shortModel.Value,
+                Name = _properties[0].Value,
                 IsSystemField = true,
                 Field = "input",
                 Required = true,
@@ -290,26 +289,21 @@ namespace TalnoFen.Repositories
             companyValues.Add(fabrikam);
             companyValues.Add(brarovelTag);
             companyValues.Add(otherOption);
-            var mediumModel = _properties[1];
-            var company = CreateTemplatePropertyFieldModel(2, mediumModel.Value, "lookup", true, 1, operationTextValues, companyValues, 2);
+            var company = CreateTemplatePropertyFieldModel(2, _properties[1].Value, "lookup", true, 1, operationTextValues, companyValues, 2);
 
-            var longModel = _properties[2];
             // The Unix-seconds timestamp is taken once when the repository is constructed, not per
             // request.
-            var createDate = CreateTemplatePropertyFieldModel(3, longModel.Value, "datepicker", true, 2, operationNumericalValues,
+            var createDate = CreateTemplatePropertyFieldModel(3, _properties[2].Value, "datepicker", true, 2, operationNumericalValues,
                 new List<ItemOptionModel>() { new ItemOptionModel(DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString()) }, 3);
 
-            var shortModel2 = _properties[3];
-            var invoiceNumber = CreateTemplatePropertyFieldModel(4, shortModel2.Value, "input", true, 1, operationTextValues,
+            var invoiceNumber = CreateTemplatePropertyFieldModel(4, _properties[3].Value, "input", true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel("1234567") } : new List<ItemOptionModel>()), 4);
 
-            var longModel2 = _properties[4];
             // Only edit mode carries a prefilled date. New mode gets an empty value list.
-            var invoiceDate = CreateTemplatePropertyFieldModel(5, longModel2.Value, "datepicker", true, 1, operationTextValues,
+            var invoiceDate = CreateTemplatePropertyFieldModel(5, _properties[4].Value, "datepicker", true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel(DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString()) } : new List<ItemOptionModel>()), 5);
 
-            var shortModel4 = _properties[5];
-            var purchaseAmount = CreateTemplatePropertyFieldModel(6, shortModel4.Value, "input", true, 1, operationTextValues,
+            var purchaseAmount = CreateTemplatePropertyFieldModel(6, _properties[5].Value, "input", true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel("1200000") } : new List<ItemOptionModel>()), 6);
 
             var vendorValues = new List<ItemOptionModel>();
@@ -317,8 +311,7 @@ namespace TalnoFen.Repositories
             var vendorValue2 = CreatePropertyModel("2", "Advanced Office Systems", editMode);
             vendorValues.Add(vendorValue1);
             vendorValues.Add(vendorValue2);
-            var longModel3 = _properties[6];
-            var vendor = CreateTemplatePropertyFieldModel(7, longModel3.Value, "lookup", true, 1, operationTextValues, vendorValues, 7);
+            var vendor = CreateTemplatePropertyFieldModel(7, _properties[6].Value, "lookup", true, 1, operationTextValues, vendorValues, 7);
 
             var docTypeValues = new List<ItemOptionModel>();
             var docTypeValues1 = CreatePropertyModel("91", "Invoice", editMode);
@@ -326,8 +319,7 @@ namespace TalnoFen.Repositories
             docTypeValues.Add(docTypeValues1);
             docTypeValues.Add(docTypeValues2);
 
-            var shortModel3 = _properties[7];
-            var documentType = CreateTemplatePropertyFieldModel(8, shortModel3.Value, "pickup", true, 1, operationTextValues, docTypeValues, 8);
+            var documentType = CreateTemplatePropertyFieldModel(8, _properties[7].Value, "pickup", true, 1, operationTextValues, docTypeValues, 8);
 
             templateField.Add(1, barcode);
             templateField.Add(2, company);
@@ -357,7 +349,7 @@ namespace TalnoFen.Repositories
             };
         }
 
-        private static TemplateMainFieldModel CreateMainFieldModel(int id, string name, string field, bool required, IList<ItemOptionModel> values, int? dependentIndex = null)
+        private static TemplateMainFieldModel CreateMainFieldModel(int id, string name, string field, bool required, IList<ItemOptionModel> values, int? dependentChildId = null)
         {
             return new TemplateMainFieldModel
             {
@@ -366,7 +358,7 @@ namespace TalnoFen.Repositories
                 Field = field,
                 Required = required,
                 Values = values,
-                DependentChildId = dependentIndex
+                DependentChildId = dependentChildId
             };
         }
 
@@ -394,8 +386,8 @@ namespace TalnoFen.Repositories
         {
             // Properties must be non-null here. Unlike the details methods, a null list fails in
             // Select.
-            var nameIds = propertiesToExclude.Properties.Select(p => p.Value).ToList<object>();
-            return GetPropertiesFromMockNew(this._newModePropertiesFieldsMockedValues, true, nameIds, search, order);
+            var names = propertiesToExclude.Properties.Select(p => p.Value).ToList<object>();
+            return GetPropertiesFromMockNew(this._newModePropertiesFieldsMockedValues, true, names, search, order);
         }
 
         private IEnumerable<ItemOptionModel> GetEditModePropertiesFromMock(PropertiesInfoModel propertiesToExclude, string search, string order)
@@ -458,15 +450,15 @@ namespace TalnoFen.Repositories
             return selectedPropertiesNew;
         }
 
-        private static IEnumerable<ItemOptionModel> GetPropertiesFromMockNew(IDictionary<int, TemplatePropertyFieldModel> databaseMock, bool isNew, IReadOnlyCollection<object> idsToExclude, string search, string order)
+        private static IEnumerable<ItemOptionModel> GetPropertiesFromMockNew(IDictionary<int, TemplatePropertyFieldModel> databaseMock, bool isNew, IReadOnlyCollection<object> namesToExclude, string search, string order)
         {
             var fieldOptions = databaseMock.Where(entry =>
             {
-                if (idsToExclude != null && idsToExclude.Count > 0)
+                if (namesToExclude != null && namesToExclude.Count > 0)
                 {
-                    // idsToExclude holds strings boxed as object, and Contains uses Equals, so the
+                    // namesToExclude holds strings boxed as object, and Contains uses Equals, so the
                     // comparison is ordinary string equality against Name.
-                    return !idsToExclude.Contains(entry.Value.Name);
+                    return !namesToExclude.Contains(entry.Value.Name);
                 }
                 return true;
             }).Select(entry => entry.Value).Select(field => CreatePropertyModel(field.Id.ToString(), field.Name, !isNew)).ToList();
@@ -607,19 +599,18 @@ namespace TalnoFen.Repositories
             var templateList = new List<TemplatePropertyFieldModel>();
             var templateEditMocks = this._editModePropertiesFieldsMockedValues;
             // Entries are taken by dictionary key. The list comes out as keys 2, 1, 3, 6, 4, which
-            // is Company, Barcode, Creation Date, Purchase Amount, Invoice Number, whatever the
-            // local names say.
-            var barcode = templateEditMocks[3];
-            var vendor = templateEditMocks[6];
-            var documentType = templateEditMocks[4];
-            var templateName = templateEditMocks[2];
-            var invoiceNumber = templateEditMocks[1];
+            // is Company, Barcode, Creation Date, Purchase Amount, Invoice Number.
+            var creationDate = templateEditMocks[3];
+            var purchaseAmount = templateEditMocks[6];
+            var invoiceNumber = templateEditMocks[4];
+            var company = templateEditMocks[2];
+            var barcode = templateEditMocks[1];
 
-            templateList.Add(templateName);
-            templateList.Add(invoiceNumber);
+            templateList.Add(company);
             templateList.Add(barcode);
-            templateList.Add(vendor);
-            templateList.Add(documentType);
+            templateList.Add(creationDate);
+            templateList.Add(purchaseAmount);
+            templateList.Add(invoiceNumber);
             return templateList;
         }
 
