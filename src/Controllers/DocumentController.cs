@@ -19,7 +19,7 @@ namespace TalnoFen.Controllers
         }
 
         [HttpGet]
-        [Produces("application/json", Type = typeof(PagedDto<object>))]
+        [Produces(MediaTypeNames.APPLICATION_JSON, Type = typeof(PagedDto<object>))]
         [SwaggerOperation(
             Summary = "Gets all the Documents",
             Description = "Requires admin privileges",
@@ -44,7 +44,7 @@ namespace TalnoFen.Controllers
         }
     
         [HttpGet("{id}/default")]
-        [Produces("application/json", Type = typeof(DocumentDefaultPropertiesDto))]
+        [Produces(MediaTypeNames.APPLICATION_JSON, Type = typeof(DocumentDefaultPropertiesDto))]
         [SwaggerOperation(
             Summary = "Gets the Default Properties for the document with the specified ID",
             Description = "Requires admin privileges",

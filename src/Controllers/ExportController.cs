@@ -48,7 +48,7 @@ namespace TalnoFen.Controllers
         }
 
         [HttpGet("{id}")]
-        [Produces("application/json", Type = typeof(ExpenseReportCommandBarItemsDto))]
+        [Produces(MediaTypeNames.APPLICATION_JSON, Type = typeof(ExpenseReportCommandBarItemsDto))]
         public IActionResult GetAllDocuments(int id)
         {
             return Ok(GetMockedItems(id));

@@ -197,18 +197,18 @@ namespace TalnoFen.Repositories
             var brarovelPayables = CreatePropertyModel("2", "BrarovelPayables");
             searchInValues.Add(brarovelExpense);
             searchInValues.Add(brarovelPayables);
-            var templateName = CreateMainFieldModel(0, "Template Name", "input", true, null);
+            var templateName = CreateMainFieldModel(0, "Template Name", DynamicFieldType.Input, true, null);
             mainList.Add(templateName);
 
             // DependentChildId 2 refers to the Search For field's Id 2. Changing Search In
             // refreshes that field's choices.
-            var searchIn = CreateMainFieldModel(1, "Search In", "pickup", true, searchInValues, 2);
+            var searchIn = CreateMainFieldModel(1, "Search In", DynamicFieldType.Pickup, true, searchInValues, 2);
             mainList.Add(searchIn);
 
             // New mode starts with no Search For choices until a Search In value picks them. Edit
             // mode uses the caller-supplied list, which may be null if none is passed.
             var searchForValues = newMode ? new List<ItemOptionModel>() : selectedDependentOptions;
-            var searchFor = CreateMainFieldModel(2, "Search For", "movable", true, searchForValues);
+            var searchFor = CreateMainFieldModel(2, "Search For", DynamicFieldType.Movable, true, searchForValues);
             mainList.Add(searchFor);
 
             return mainList;
@@ -272,7 +272,7 @@ namespace TalnoFen.Repositories
                 Id = 1,
                 Name = _properties[0].Value,
                 IsSystemField = true,
-                Field = "input",
+                Field = DynamicFieldType.Input,
                 Required = true,
                 Values = new List<ItemOptionModel>() { new ItemOptionModel("3948394839483") },
                 Operations = operationTextValues,
@@ -289,21 +289,21 @@ namespace TalnoFen.Repositories
             companyValues.Add(fabrikam);
             companyValues.Add(brarovelTag);
             companyValues.Add(otherOption);
-            var company = CreateTemplatePropertyFieldModel(2, _properties[1].Value, "lookup", true, 1, operationTextValues, companyValues, 2);
+            var company = CreateTemplatePropertyFieldModel(2, _properties[1].Value, DynamicFieldType.Lookup, true, 1, operationTextValues, companyValues, 2);
 
             // The Unix-seconds timestamp is taken once when the repository is constructed, not per
             // request.
-            var createDate = CreateTemplatePropertyFieldModel(3, _properties[2].Value, "datepicker", true, 2, operationNumericalValues,
+            var createDate = CreateTemplatePropertyFieldModel(3, _properties[2].Value, DynamicFieldType.Datepicker, true, 2, operationNumericalValues,
                 new List<ItemOptionModel>() { new ItemOptionModel(DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString()) }, 3);
 
-            var invoiceNumber = CreateTemplatePropertyFieldModel(4, _properties[3].Value, "input", true, 1, operationTextValues,
+            var invoiceNumber = CreateTemplatePropertyFieldModel(4, _properties[3].Value, DynamicFieldType.Input, true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel("1234567") } : new List<ItemOptionModel>()), 4);
 
             // Only edit mode carries a prefilled date. New mode gets an empty value list.
-            var invoiceDate = CreateTemplatePropertyFieldModel(5, _properties[4].Value, "datepicker", true, 1, operationTextValues,
+            var invoiceDate = CreateTemplatePropertyFieldModel(5, _properties[4].Value, DynamicFieldType.Datepicker, true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel(DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString()) } : new List<ItemOptionModel>()), 5);
 
-            var purchaseAmount = CreateTemplatePropertyFieldModel(6, _properties[5].Value, "input", true, 1, operationTextValues,
+            var purchaseAmount = CreateTemplatePropertyFieldModel(6, _properties[5].Value, DynamicFieldType.Input, true, 1, operationTextValues,
                 (!newMode ? new List<ItemOptionModel> { new ItemOptionModel("1200000") } : new List<ItemOptionModel>()), 6);
 
             var vendorValues = new List<ItemOptionModel>();
@@ -311,7 +311,7 @@ namespace TalnoFen.Repositories
             var vendorValue2 = CreatePropertyModel("2", "Advanced Office Systems", editMode);
             vendorValues.Add(vendorValue1);
             vendorValues.Add(vendorValue2);
-            var vendor = CreateTemplatePropertyFieldModel(7, _properties[6].Value, "lookup", true, 1, operationTextValues, vendorValues, 7);
+            var vendor = CreateTemplatePropertyFieldModel(7, _properties[6].Value, DynamicFieldType.Lookup, true, 1, operationTextValues, vendorValues, 7);
 
             var docTypeValues = new List<ItemOptionModel>();
             var docTypeValues1 = CreatePropertyModel("91", "Invoice", editMode);
@@ -319,7 +319,7 @@ namespace TalnoFen.Repositories
             docTypeValues.Add(docTypeValues1);
             docTypeValues.Add(docTypeValues2);
 
-            var documentType = CreateTemplatePropertyFieldModel(8, _properties[7].Value, "pickup", true, 1, operationTextValues, docTypeValues, 8);
+            var documentType = CreateTemplatePropertyFieldModel(8, _properties[7].Value, DynamicFieldType.Pickup, true, 1, operationTextValues, docTypeValues, 8);
 
             templateField.Add(1, barcode);
             templateField.Add(2, company);
