@@ -18,7 +18,7 @@ namespace TalnoFen.Mappers
                 Start = dto._start,
                 Limit = dto._limit,
                 Sort = dto._sort,
-                Asc = ("asc" == dto._order)
+                Asc = (SortEnum.Asc == dto._order)
             };
         }
 

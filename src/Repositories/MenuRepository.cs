@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TalnoFen.Controllers.Models.Common;
 using TalnoFen.Repositories.Models.Common;
 using TalnoFen.Repositories.Models.Menu;
 
@@ -169,9 +170,9 @@ namespace TalnoFen.Repositories
             // unsorted.
             switch (pageable.Sort)
             {
-                case "desc":
+                case SortEnum.Desc:
                     return list.OrderByDescending(p => p.Name);
-                case "asc":
+                case SortEnum.Asc:
                     return list.OrderBy(p => p.Name);
                 default:
                     return list;
@@ -191,9 +192,9 @@ namespace TalnoFen.Repositories
             // unordered.
             switch (pageable.Sort)
             {
-                case "desc":
+                case SortEnum.Desc:
                     return list.OrderByDescending(p => p.Name);
-                case "asc":
+                case SortEnum.Asc:
                     return list.OrderBy(p => p.Name);
                 default:
                     return list;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TalnoFen.Controllers.Models.Common;
 using TalnoFen.Repositories.Models.Common;
 
 #endregion
@@ -75,10 +76,10 @@ namespace TalnoFen.Repositories
             // to 4.
             switch (pageable.Sort)
             {
-                case "desc":
+                case SortEnum.Desc:
                     records = list.OrderByDescending(p => p.Value);
                     break;
-                case "asc":
+                case SortEnum.Asc:
                     records = list.OrderBy(p => p.Value);
                     break;
                 default:

@@ -471,9 +471,9 @@ namespace TalnoFen.Repositories
             // including null, keeps the dictionary's insertion order (keys 1 to 8).
             switch (order)
             {
-                case "desc":
+                case SortEnum.Desc:
                     return allFields.OrderByDescending(p => p.Value);
-                case "asc":
+                case SortEnum.Asc:
                     return allFields.OrderBy(p => p.Value);
                 default:
                     return allFields.AsEnumerable();
@@ -498,9 +498,9 @@ namespace TalnoFen.Repositories
 
             switch (order)
             {
-                case "desc":
+                case SortEnum.Desc:
                     return allFields.OrderByDescending(p => p.Value);
-                case "asc":
+                case SortEnum.Asc:
                     return allFields.OrderBy(p => p.Value);
                 default:
                     return allFields.AsEnumerable();
@@ -516,10 +516,10 @@ namespace TalnoFen.Repositories
             IEnumerable<ItemOptionModel> fieldsSearched;
             switch (order)
             {
-                case "desc":
+                case SortEnum.Desc:
                     fieldsSearched = allFields.OrderByDescending(p => p.Value);
                     break;
-                case "asc":
+                case SortEnum.Asc:
                     fieldsSearched = allFields.OrderBy(p => p.Value);
                     break;
                 default:
