@@ -49,7 +49,7 @@ namespace TalnoFen.Controllers
 
         [HttpGet("{id}")]
         [Produces(MediaTypeNames.APPLICATION_JSON, Type = typeof(ExpenseReportCommandBarItemsDto))]
-        public IActionResult GetAllDocuments(int id)
+        public IActionResult GetExportCommands(int id)
         {
             return Ok(GetMockedItems(id));
         }

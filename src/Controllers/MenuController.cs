@@ -62,12 +62,12 @@ namespace TalnoFen.Controllers
         public IActionResult GetMenu(string id)
         {
             // The menu id is a string route value here, not a number as on the other controllers.
-            var menus = _service.GetMenu(id);
+            var menu = _service.GetMenu(id);
 
             // A null result from the service is reported as 404 rather than as an empty 200 body.
-            if (menus == null) return NotFound();
+            if (menu == null) return NotFound();
 
-            return Ok(menus);
+            return Ok(menu);
         }
 
         /// <summary>
