@@ -30,19 +30,16 @@ namespace TalnoFen.Repositories
             // Example: 45 records with a pageSize of 20 give TotalPages of 3.
             var totalRecords = source.Count();
 
-            var draw = pageNumber;
-            var recordsTotal = totalRecords;
-
             var totalPages = (int)Math.Ceiling(totalRecords / (double)pageSize);
 
             // pageNumber is 1-based; page 3 of size 20 skips 40 records and holds the remaining 5.
             // A pageSize of zero makes TotalPages undefined and yields an empty page.
-            var filteredRecords = source.Skip((draw - 1) * pageSize).Take(pageSize).ToList();
+            var filteredRecords = source.Skip((pageNumber - 1) * pageSize).Take(pageSize).ToList();
 
             return new PageModel<TV>
             {
-                Draw = draw,
-                RecordsTotal = recordsTotal,
+                Draw = pageNumber,
+                RecordsTotal = totalRecords,
                 RecordsFiltered = filteredRecords.Count,
                 TotalPages = totalPages,
                 Data = mapFunction(filteredRecords)
