@@ -8,7 +8,8 @@ namespace TalnoFen.Mappers
     {
         public PageableModel Map(PagingDto dto)
         {
-            // A missing paging request becomes defaults: start and limit zero, no search or sort.
+            // A missing paging request becomes the PagingDto defaults: start zero, limit ten, no
+            // search or sort.
             if (dto == null)
                 dto = new PagingDto();
 

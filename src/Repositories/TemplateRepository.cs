@@ -314,10 +314,10 @@ namespace TalnoFen.Repositories
             var vendor = CreateTemplatePropertyFieldModel(7, _properties[6].Value, DynamicFieldType.Lookup, true, 1, operationTextValues, vendorValues, 7);
 
             var docTypeValues = new List<ItemOptionModel>();
-            var docTypeValues1 = CreatePropertyModel("91", "Invoice", editMode);
-            var docTypeValues2 = CreatePropertyModel("92", "Document", editMode);
-            docTypeValues.Add(docTypeValues1);
-            docTypeValues.Add(docTypeValues2);
+            var docTypeValue1 = CreatePropertyModel("91", "Invoice", editMode);
+            var docTypeValue2 = CreatePropertyModel("92", "Document", editMode);
+            docTypeValues.Add(docTypeValue1);
+            docTypeValues.Add(docTypeValue2);
 
             var documentType = CreateTemplatePropertyFieldModel(8, _properties[7].Value, DynamicFieldType.Pickup, true, 1, operationTextValues, docTypeValues, 8);
 
@@ -627,7 +627,7 @@ namespace TalnoFen.Repositories
 
         private static IList<TemplateInfoModel> GetAllTemplatesDataMock()
         {
-            var templateInfoModels = new TemplateInfoModel
+            var templateInfoModel = new TemplateInfoModel
             {
                 Id = 1,
                 Name = "Invoices Search"
@@ -635,7 +635,7 @@ namespace TalnoFen.Repositories
 
             return new List<TemplateInfoModel>
             {
-                templateInfoModels
+                templateInfoModel
             };
         }
     }
